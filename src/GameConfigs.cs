@@ -87,7 +87,7 @@ public class GameConfigs : MonoBehaviour {
 	{
 		if(Application.internetReachability != NetworkReachability.NotReachable)
 		{		
-			if(PlayerPrefs.GetInt("NoAdsBuy")!=1)
+			if(PlayerPrefs.GetInt("NoAdsBuy")!=1 && MenuAdValue!=null)
 			{
 				if(ourad==0)
 				{

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, Unity Ads and the AdMob plugin: only what the game calls. Player plays
+// Stand-in for the Unity engine, Unity Ads and the AdMob plugin. Player plays
 // frames in simulated time in place of the engine's loop; the ad services print and serve no ads.
 using System;
 using System.Collections;

@@ -6,7 +6,7 @@ using Xunit;
 
 public class GameTests
 {
-	StringWriter output = new StringWriter();
+	StringWriter output = new();
 
 	public GameTests() { Console.SetOut(output); Player.live.Clear(); }
 
@@ -42,7 +42,7 @@ public class GameTests
 		Assert.Matches("menu link to link(.|\n)*LoadLevel MainMenu", Take());
 		Boot("false");
 		Assert.Matches("MainMenu(.|\n)*MainMenu", Take());
-		Boot(path: "none");
+		Boot(path: "none").showOurAd();
 		Assert.Contains("Unity XMl S3 ERROR111", Take());
 	}
 

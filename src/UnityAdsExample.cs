@@ -13,13 +13,11 @@ public class UnityAdsExample : MonoBehaviour
 
 	private void Start()
 	{
-		string text = null;
-		text = this.androidGameId;
 		// Initialization only runs on supported platforms, and only when the service is not
 		// already initialized.
 		if (UnityEngine.Advertisements.Advertisement.isSupported && !UnityEngine.Advertisements.Advertisement.isInitialized)
 		{
-			UnityEngine.Advertisements.Advertisement.Initialize(text, this.testMode);
+			UnityEngine.Advertisements.Advertisement.Initialize(this.androidGameId, this.testMode);
 		}
 	}
 }

@@ -28,10 +28,9 @@ public class Loading : MonoBehaviour
 	private void Update()
 	{
 		this.angle += 100f * Time.deltaTime;
-		float streamProgressForLevel = Application.GetStreamProgressForLevel(Loading.levelName);
 		// Progress runs from 0 to 1, so min steps from 0 to 1, then reaches 2 at full progress and
 		// stays there.
-		if (this.min <= streamProgressForLevel)
+		if (this.min <= Application.GetStreamProgressForLevel(Loading.levelName))
 		{
 			this.min += 1f;
 		}

@@ -52,19 +52,19 @@ public class GameConfigs : MonoBehaviour {
 		xmlDoc.LoadXml(wwwtext);
 		XmlNode node;		
 		
-		XmlNode myNode2 = xmlDoc.SelectNodes("gameconfigs/mpad")[0];
-		if(myNode2.Attributes.GetNamedItem("need").Value=="true")
+		XmlNode mpadNode = xmlDoc.SelectNodes("gameconfigs/mpad")[0];
+		if(mpadNode.Attributes.GetNamedItem("need").Value=="true")
 		{
 			if(ImageLoader.mee.isPortraitGame)
 			{
-				menuAdImgPath= myNode2.Attributes.GetNamedItem("portrait").Value;
+				menuAdImgPath= mpadNode.Attributes.GetNamedItem("portrait").Value;
 			}
 			else
 			{
-				menuAdImgPath= myNode2.Attributes.GetNamedItem("landscape").Value;
+				menuAdImgPath= mpadNode.Attributes.GetNamedItem("landscape").Value;
 			}			
 			needMenuAd=true;
-			menuAdClickLink=myNode2.Attributes.GetNamedItem("linkto").Value;
+			menuAdClickLink=mpadNode.Attributes.GetNamedItem("linkto").Value;
 			print("menu link to "+menuAdClickLink);
 		}
 		print("menu link to a ");
